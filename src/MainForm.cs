@@ -159,8 +159,8 @@ namespace AZSimpleGame
 				if(b != null && b.IsActivated)
 				{
 					checkBomb(b, this.mainFigurData);
-					// Iterates the live list, so the explosion's Dispose of this bomb is fine, but
-					// killers must not be removed inside this loop.
+					// Iterates the live list, so killers must not be removed inside this loop;
+					// checkBomb passes over this bomb once it has exploded.
 					foreach(Killer k in this.Killers)
 						checkBomb(b, k);
 					
@@ -207,7 +207,7 @@ namespace AZSimpleGame
 		/// </summary>
 		private void checkBomb(Bomb b, simpleFigurWithPictureBox obj)
 		{
-			if(getRectangle(b).IntersectsWith(getRectangle(obj)))
+			if(this.Bombs.Contains(b) && getRectangle(b).IntersectsWith(getRectangle(obj)))
 			{
 				foreach(Killer k in this.Killers.ToArray())
 					if(k != null)
