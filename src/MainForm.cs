@@ -92,7 +92,7 @@ namespace AZSimpleGame
 		
 		private void Redraw(System.Drawing.Graphics Graphics)
 		{
-			// Works on a snapshot because timer threads add and remove items while painting runs.
+			// Works on a snapshot of each list.
 			Object[] arrayList = this.BloodPoints.ToArray();
 			for(int i = 0; i < arrayList.Length; i++)
 			{
@@ -102,7 +102,8 @@ namespace AZSimpleGame
 				// fades toward grey as it ages.
 				double d = 1-(double)(i + this.maxBloodPointsCount - arrayList.Length) / (double)this.maxBloodPointsCount;
 				
-				Graphics.FillEllipse(new System.Drawing.SolidBrush(Color.FromArgb(255-(int)(d*127), (int)(d*128), (int)(d*128))), obj.Location.X+obj.Size/2, obj.Location.Y+obj.Size/2, obj.Size, obj.Size);
+				using(System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(Color.FromArgb(255-(int)(d*127), (int)(d*128), (int)(d*128))))
+					Graphics.FillEllipse(brush, obj.Location.X+obj.Size/2, obj.Location.Y+obj.Size/2, obj.Size, obj.Size);
 			}
 
 
@@ -123,7 +124,7 @@ namespace AZSimpleGame
 		}
 
 		/// <summary>
-		/// Runs on a timer thread and coalesces many Redraw requests into at most one Refresh per
+		/// Runs on the form's thread and coalesces many Redraw requests into at most one Refresh per
 		/// 100 ms tick.
 		/// </summary>
 		private void redrawTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
@@ -354,18 +355,22 @@ namespace AZSimpleGame
 
 			movingTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.movingTimer_Elapsed);
 			movingTimer.Interval = 100;
+			movingTimer.SynchronizingObject = this;
 			movingTimer.Start();
 			
 			redrawTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.redrawTimer_Elapsed);
 			redrawTimer.Interval = 100;
+			redrawTimer.SynchronizingObject = this;
 			redrawTimer.Start();
 			
 			checkBombsTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.checkBombsTimer_Elapsed);
 			checkBombsTimer.Interval = 500;
+			checkBombsTimer.SynchronizingObject = this;
 			checkBombsTimer.Start();
 			
 			movingKillersTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.movingKillersTimer_Elapsed);
 			movingKillersTimer.Interval = 200;
+			movingKillersTimer.SynchronizingObject = this;
 			movingKillersTimer.Start();
 			
 			mainFigurData = new simpleFigurWithPictureBox(this, mainFigur);

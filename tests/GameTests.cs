@@ -17,6 +17,14 @@ namespace AZSimpleGame.Tests
 	/// </summary>
 	class GameForm : MainForm
 	{
+		public Point PaintedAt { get; private set; }
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			PaintedAt = mainFigur.Location;
+			base.OnPaint(e);
+		}
+
 		public void RaiseLoad() { OnLoad(EventArgs.Empty); }
 
 		public void Key(Keys key, bool down)
@@ -38,6 +46,14 @@ namespace AZSimpleGame.Tests
 	// One class, so the timed tests run one after another.
 	public class GameTests
 	{
+		/// <summary>
+		/// A control touched from another thread than its own throws, as under a debugger.
+		/// </summary>
+		static GameTests()
+		{
+			Control.CheckForIllegalCrossThreadCalls = true;
+		}
+
 		static void Until(Func<bool> condition)
 		{
 			Stopwatch watch = Stopwatch.StartNew();
@@ -92,6 +108,13 @@ namespace AZSimpleGame.Tests
 			Until(() => form.mainFigur.Location.X == 268);
 			Thread.Sleep(300);
 			Assert.Equal(new Point(268, 128), form.mainFigur.Location);
+
+			// Shown, the form moves the face and paints it there on its own thread.
+			form = new GameForm();
+			form.Show();
+			form.Key(Keys.Right, true);
+			Until(() => { Application.DoEvents(); return form.PaintedAt.X > 128; });
+			form.Close();
 		}
 
 		[Fact]
@@ -202,9 +225,12 @@ namespace AZSimpleGame.Tests
 			Assert.Equal(new Point(128, 128), form.mainFigur.Location);
 
 			// An armed bomb under the face: 200 points for the blast, and the face is dead.
+			// With its handle made, the form runs its timers on its own thread, which pumps here.
 			GameForm dying = new GameForm();
+			IntPtr handle = dying.Handle;
 			box = CloseBox("You are dead!");
 			dying.Key(Keys.Space, true);
+			Until(() => { Application.DoEvents(); return box.IsCompleted; });
 			Assert.StartsWith("200 Points !!!", box.Result);
 			Assert.True(dying.IsClosing);
 		}
