@@ -100,7 +100,7 @@ namespace AZSimpleGame
 				// Oldest blood gets d near 0 and the newest d near 1 when the list is full; with
 				// 200 points the first is drawn 255,0,0 and the last about 128,127,127, so blood
 				// fades toward grey as it ages.
-				double d = 1-(double)(i + this.maxBloodPointsCount - arrayList.Length) / (double)this.maxBloodPointsCount;
+				double d = 1-(double)(i + this.maxBloodPointsCount - arrayList.Length) / this.maxBloodPointsCount;
 				
 				using(System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(Color.FromArgb(255-(int)(d*127), (int)(d*128), (int)(d*128))))
 					Graphics.FillEllipse(brush, obj.Location.X+obj.Size/2, obj.Location.Y+obj.Size/2, obj.Size, obj.Size);
@@ -351,7 +351,7 @@ namespace AZSimpleGame
 			
 			// Centres the face and rounds the position to a whole multiple of its size, so with a
 			// 32 pixel face and 300 pixel form X becomes 128.
-			mainFigur.Location = new Point((int)(Math.Round(((double)((Size.Width - mainFigur.Size.Width) / 2) / (double)mainFigur.Size.Width)))*mainFigur.Size.Width, (int)(Math.Round(((double)((Size.Height - mainFigur.Size.Height) / 2) / (double)mainFigur.Size.Height)))*mainFigur.Size.Height );
+			mainFigur.Location = new Point((int)(Math.Round(((double)((Size.Width - mainFigur.Size.Width) / 2) / mainFigur.Size.Width)))*mainFigur.Size.Width, (int)(Math.Round(((double)((Size.Height - mainFigur.Size.Height) / 2) / mainFigur.Size.Height)))*mainFigur.Size.Height );
 
 			movingTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.movingTimer_Elapsed);
 			movingTimer.Interval = 100;

@@ -49,7 +49,7 @@ namespace AZSimpleGame
 			int S = Math.Max(Size.Width,Size.Height)/2;
 			// Force falls linearly with distance from the blast, 200 at the centre and 0 at four
 			// radii; with S 16 a blast 32 away gives 100.
-			int force = (int)(((double)(S*4-(int)getLine(this.midPoint, DamageCreator))/(double)(S*4))*200);
+			int force = (int)(((double)(S*4-(int)getLine(this.midPoint, DamageCreator))/(S*4))*200);
 			this.clientForm.Add_mainFigurPoints(force);
 			if(force <= 0) return;
 			// Points are earned on the uncapped force, but damage is capped at 100.
@@ -81,7 +81,7 @@ namespace AZSimpleGame
 
 		public static double getLine(Point p1, Point p2)
 		{
-			return Math.Sqrt(Math.Pow((double)(p1.X-p2.X), 2) + Math.Pow((double)(p1.Y-p2.Y), 2));
+			return Math.Sqrt(Math.Pow(p1.X-p2.X, 2) + Math.Pow(p1.Y-p2.Y, 2));
 		}
 		
 		public Point midPoint {get {return this.Location+this.clientForm.getHalfSize(this.Size);}}
