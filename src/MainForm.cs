@@ -93,14 +93,14 @@ namespace AZSimpleGame
 		private void Redraw(System.Drawing.Graphics Graphics)
 		{
 			// Works on a snapshot of each list.
-			Object[] arrayList = this.BloodPoints.ToArray();
-			for(int i = 0; i < arrayList.Length; i++)
+			Object[] blood = this.BloodPoints.ToArray();
+			for(int i = 0; i < blood.Length; i++)
 			{
-				BloodPoint obj = (BloodPoint)arrayList[i];
+				BloodPoint obj = (BloodPoint)blood[i];
 				// Oldest blood gets d near 0 and the newest d near 1 when the list is full; with
 				// 200 points the first is drawn 255,0,0 and the last about 128,127,127, so blood
 				// fades toward grey as it ages.
-				double d = 1-(double)(i + this.maxBloodPointsCount - arrayList.Length) / this.maxBloodPointsCount;
+				double d = 1-(double)(i + this.maxBloodPointsCount - blood.Length) / this.maxBloodPointsCount;
 				
 				using(System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(Color.FromArgb(255-(int)(d*127), (int)(d*128), (int)(d*128))))
 					Graphics.FillEllipse(brush, obj.Location.X+obj.Size/2, obj.Location.Y+obj.Size/2, obj.Size, obj.Size);
@@ -247,16 +247,16 @@ namespace AZSimpleGame
 			// Nothing to do while no arrow key is held, which also avoids needless redraws.
 			if(movingWidth == 0 && movingHeight == 0) return;
 			
-			Point old = this.mainFigur.Location;
+			Point newLocation = this.mainFigur.Location;
 			
-			old.X += movingWidth;
-			old.Y += movingHeight;
+			newLocation.X += movingWidth;
+			newLocation.Y += movingHeight;
 		
 			// The move is taken only when the whole face stays inside the form's outer size;
 			// otherwise the face stays put.
-			if(comparePoints(old, new Point(0,0)) && comparePoints(new Point(this.Size),old + this.mainFigur.Size))
+			if(comparePoints(newLocation, new Point(0,0)) && comparePoints(new Point(this.Size),newLocation + this.mainFigur.Size))
 			{
-				this.mainFigur.Location = old;
+				this.mainFigur.Location = newLocation;
 				this.Redraw();
 			}	
 		}
